@@ -24,6 +24,18 @@ namespace BatchProcess
 			set { activationCode = value; }
 		}
 		
+		/// <summary>
+		/// The product name of the executing assembly, or an empty string when it has none.
+		/// </summary>
+		public static string AssemblyProduct
+		{
+			get
+			{
+				object[] attributes = System.Reflection.Assembly.GetExecutingAssembly().GetCustomAttributes(typeof(System.Reflection.AssemblyProductAttribute), false);
+				return attributes.Length == 0 ? "" : ((System.Reflection.AssemblyProductAttribute)attributes[0]).Product;
+			}
+		}
+		
 		public AboutBox()
 		{
 			InitializeComponent();

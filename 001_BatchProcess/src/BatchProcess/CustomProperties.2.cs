@@ -1,9 +1,6 @@
 using System;
 using System.Text;
 using System.Collections.Generic;
-using SolidWorks.Interop.sldworks;
-using SolidWorks.Interop.swconst;
-using BatchProcess.Functions;
 using System.Collections;
 using System.Windows.Forms;
 

@@ -103,8 +103,16 @@ namespace BatchProcess
 			return false;
 		}
 
+		/// <summary>
+		/// Makes the document being processed active again when an export left another one active.
+		/// </summary>
 		private void CheckFirstFileIsActive()
 		{
+			ModelDoc2 active = (ModelDoc2)swApp.ActiveDoc;
+			if (active == null || active.GetPathName() != swModelPathName)
+			{
+				TryActivate(swModelPathName);
+			}
 		}
 		private string GeneratePreviewImage(string modelpath)
 		{
@@ -116,7 +124,10 @@ namespace BatchProcess
 				Functions.Log("Unable to obtain unique name for temporary image file");
 				return null;
 			}
-			
+			if (swApp.GetPreviewBitmapFile(modelpath, "", path))
+			{
+				return path;
+			}
 			return null;
 		}
 		/// <summary>
@@ -160,7 +171,7 @@ namespace BatchProcess
 			{
 				if (previewForm == null)
 				{
-					previewForm = new PreviewImage();
+					previewForm = new PreviewForm(this, null, true, null);
 				}
 				if (!previewForm.Visible)
 				{

@@ -18,7 +18,6 @@ using Manco.Licensing;
 
 namespace BatchProcess
 {   
-    [LicenseProvider(typeof(Manco.Licensing.LicenseProvider))]
     public partial class MainForm : Form, Manco.Licensing.ILicenseKeyProvider
     {
         private void DoCustomProperties(Functions.CustomRuleActions mode, CustomPropertyManager cpm, Configuration config, CustomPropertyRule rule, int propertyType)
@@ -428,7 +427,7 @@ namespace BatchProcess
                                 }
                             }
                             //close if should close
-                            if (modelListMode == GridMode.AssembliesAndDrawings)
+                            if (modelListMode == ModelListMode.Manual)
                             {
                                 if (i > 0)
                                 {
@@ -513,7 +512,7 @@ namespace BatchProcess
 									// The root file's drawing is never closed; the path comparison
 									// ignores case.
 									bool iSaveClose = (string.Compare(swModelPathName, sRootFilename, true) != 0);
-									if (modelListMode != GridMode.AssembliesAndDrawings) //don't close if this drawings has a part which could be closed
+									if (modelListMode != ModelListMode.Manual) //don't close if this drawings has a part which could be closed
 									{
 										iSaveClose = false;
 									}
@@ -581,14 +580,14 @@ namespace BatchProcess
             if(selectedRules != null)
             {
                 Functions.SWExtensions fileType = Functions.GetExtension(swModelPathName);
-                if (fileType == Functions.SWExtensions.None || fileType == Functions.SWExtensions.LibraryPart)
+                if (fileType == Functions.SWExtensions.Unknown || fileType == Functions.SWExtensions.LibraryPart)
                 {
                     if(RulesActOn("Part"))
                     {
                         return true;
                     }
                 }
-                if (fileType == Functions.SWExtensions.None)
+                if (fileType == Functions.SWExtensions.Unknown)
                 {
                     if (RulesActOn("Assembly"))
                     {
@@ -1088,6 +1087,52 @@ namespace BatchProcess
         private void AlterSuppressionComponent(Component2 component, bool state)
         {
 			component.SetSuppression2((state) ? (int)swComponentSuppressionState_e.swComponentSuppressed : (int)swComponentSuppressionState_e.swComponentFullyResolved);
+        }
+
+        private void AlterVisibilityComponent(Component2 component, bool state)
+        {
+            component.Visible = (state) ? (int)swComponentVisibilityState_e.swComponentVisible : (int)swComponentVisibilityState_e.swComponentHidden;
+        }
+
+        /// <summary>
+        /// Shows or hides the component's sketches, axes and planes through the active assembly.
+        /// </summary>
+        private void AlterVisibilitySketchAxisPlane(Component2 component, bool state)
+        {
+            Feature feature = component.FirstFeature();
+            while (feature != null)
+            {
+                string type = feature.GetTypeName2();
+                if (type == "ProfileFeature" || type == "RefAxis" || type == "RefPlane")
+                {
+                    feature.Select2(false, 0);
+                    if (type == "ProfileFeature")
+                    {
+                        if (state) swModel.UnblankSketch(); else swModel.BlankSketch();
+                    }
+                    else
+                    {
+                        if (state) swModel.UnblankRefGeom(); else swModel.BlankRefGeom();
+                    }
+                    swModel.ClearSelection2(true);
+                }
+                feature = (Feature)feature.GetNextFeature();
+            }
+        }
+
+        /// <summary>
+        /// Reads an open assembly again from its file, dropping unsaved changes; opens one that is not open.
+        /// </summary>
+        private void ReloadAssembly(string filename)
+        {
+            if (TryActivate(filename))
+            {
+                swModel.ReloadOrReplace(false, swModelPathName, true);
+            }
+            else
+            {
+                ActivateFile(filename, false);
+            }
         }
     }
 }

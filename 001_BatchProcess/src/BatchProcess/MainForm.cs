@@ -15,7 +15,6 @@ using ModelDoc2 = SldWorks.ModelDoc2;
 
 namespace BatchProcess
 {
-    [System.ComponentModel.LicenseProvider(typeof(LicenseProvider))]
     public partial class MainForm : Form, ILicenseKeyProvider
     {
         public string CHelpPath = System.IO.Path.GetDirectoryName(System.Reflection.Assembly.GetExecutingAssembly().Location) + "\\BatchProcess.chm";
@@ -56,6 +55,16 @@ namespace BatchProcess
 
         private string[] searchExts = { ".sldasm", ".sldprt", ".slddrw" };
         private bool bProcessProtectedUserClick = true;
+        private string tempImagePath = Path.GetTempPath() + "BatchProcessPreview";
+
+        /// <summary>
+        /// References: the active model and its dependencies; Manual: files added one by one.
+        /// </summary>
+        public enum ModelListMode { References, Manual }
+        public enum ModelSaveFormat { ACIS, Catia, eDrawing, FormTool, HOOPS, IGES, Illustrator, JPEG, Parasolid, ParasolidBinary, PDF, Photoshop, ProE, STEP, STL, Template, ThreeDXML, Tif, Universal3D, VDAFS, VRML, XAML }
+        public enum DrawingSaveFormat { DetachedDrawing, DWG, DXF, eDrawing, Illustrator, JPEG, PDF, Photoshop, Tif }
+        public delegate void ComponentManipulate(SldWorks.Component2 component, bool state);
+        private delegate void dSelectRow(int i);
         #endregion
 
         #region Initialization
@@ -223,6 +232,35 @@ namespace BatchProcess
 			}
 		}
 
+		/// <summary>
+		/// In References mode, lists the active model and every document it depends on.
+		/// </summary>
+		private void FillReferenceList(bool clear)
+		{
+			if (modelListMode != ModelListMode.References)
+				return;
+			if (clear)
+				referencelist.Clear();
+			if (swModel == null)
+				return;
+			referencelist.Add(swModelPathName, GeneratePreviewImage(swModelPathName), protectedSettings);
+			// Name and path pairs: every second entry is a path.
+			arrDependencies = (string[])swApp.GetDocumentDependencies2(swModelPathName, true, true, false);
+			for (int i = 1; arrDependencies != null && i < arrDependencies.Length; i += 2)
+				referencelist.Add(arrDependencies[i], GeneratePreviewImage(arrDependencies[i]), protectedSettings);
+			if (Functions.GetExtension(swModelPathName) == Functions.SWExtensions.Assembly)
+			{
+				arrComponents = (object[])((SldWorks.AssemblyDoc)swModel).GetComponents(false);
+				foreach (SldWorks.Component2 component in arrComponents)
+				{
+					ReferenceListItem item = FindReferenceItem(component.GetPathName());
+					if (item != null && component.IsSuppressed())
+						item.Suppressed = true;
+				}
+			}
+			referencelist.RefreshProtectedStatus(protectedSettings, cbProcessProtected.Checked);
+		}
+
 		private void TryHookSolidWorks()
 		{
 			try
@@ -240,6 +278,7 @@ namespace BatchProcess
 					catch
 					{
 						swVersion = 0;
+						swApp = new SldWorks.SldWorks();
 					}
 					string revisionNumber = swApp.RevisionNumber().Substring(0, 2);
 					if (revisionNumber == "15")
@@ -582,6 +621,7 @@ namespace BatchProcess
             AboutBox aboutBox = new AboutBox();
             aboutBox.UnlockCode = license.UnlockKey;
             aboutBox.ActivationCode = license.ActivationKey;
+            aboutBox.FileVersion = FileVersionInfo.GetVersionInfo(Assembly.GetExecutingAssembly().Location).FileVersion;
             aboutBox.ShowDialog();
         }
 

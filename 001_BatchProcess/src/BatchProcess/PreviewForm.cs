@@ -24,5 +24,17 @@ namespace BatchProcess
 			Left = myParent.Right;
 			Top = myParent.Top;
 		}
+		
+		/// <summary>
+		/// A close by the user only hides the preview, unless closeme is set.
+		/// </summary>
+		void PreviewFormFormClosing(object sender, FormClosingEventArgs e)
+		{
+			if (!closeme && e.CloseReason == CloseReason.UserClosing)
+			{
+				e.Cancel = true;
+				Hide();
+			}
+		}
 	}
 }

@@ -6,6 +6,7 @@ using System.Drawing;
 using System.Reflection;
 using System.ComponentModel;
 using System.Threading;
+using License = Manco.Licensing.License;
 
 namespace BatchProcess
 {

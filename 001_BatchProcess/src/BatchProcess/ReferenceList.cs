@@ -1,183 +1,208 @@
+using System;
 using System.Collections;
-using System.Drawing;
+using System.Collections.Generic;
 using System.Windows.Forms;
+using System.Text;
 
 namespace BatchProcess
 {
-    /// <summary>
-    /// This class stores the list of files subject for batch processing.
-    /// </summary>
     public class ReferenceList
     {
+        List<ReferenceListItem> list;
+
+        UpdateListStatus updateListStatus;
         public delegate void UpdateListStatus(string s);
-        public delegate void ToggleControlsCheck(global::System.Windows.Forms.Control.ControlCollection controls, bool defaults);
-        public UpdateListStatus updateListStatus = NoUpdateListStatus;
-        public ToggleControlsCheck toggleControlsCheck = NoToggleControlsCheck;
 
-        public ReferenceList()
+        ToggleControlsCheck toggleControlsCheck;
+        public delegate void ToggleControlsCheck();
+        
+        public Hashtable ModelListHash { get; set; }
+
+        private string title = AboutBox.AssemblyProduct;
+        
+        public ReferenceList(UpdateListStatus update, ToggleControlsCheck toggle)
         {
-        }
-
-        public ReferenceList(UpdateListStatus u, ToggleControlsCheck t)
-        {
-            updateListStatus = u;
-            toggleControlsCheck = t;
-        }
-
-        public void RefreshProtectedStatus(ProtectedRegistry protect, bool isProtected)
-        {
-            foreach (ReferenceListItem item in ModelListHash.Values)
-            {
-                item.IsProtected = Functions.IsProtectedType(item.Name, protect);
-            }
-            if (isProtected)
-            {
-                Selected();
-            }
-        }
-
-        public void Selected()
-        {
-            foreach (ReferenceListItem item in ModelListHash.Values)
-            {
-                item.Selected = item.IsProtected;
-            }
-        }
-
-        //===============================================================
-        private ArrayList mModelList = new ArrayList();
-        private Hashtable mModelListHash = new Hashtable();
-        public ArrayList List { get { return mModelList; } }
-        public Hashtable ModelListHash { get { return mModelListHash; } }
-        public int Count { get { return this.List.Count; } }
-
-        /// <summary>
-        /// This method updates the UI window with the current Reference List
-        /// </summary>
-        public void Sync(DataGridView datagridview, bool limitModels, int maxModels)
-        {
-            for (int i = 0; i < datagridview.Columns.Count; ++i)
-            {
-                var col = datagridview.Columns[i];
-                col.SortMode = DataGridViewColumnSortMode.NotSortable;
-            }
-
-            try
-            {
-                datagridview.SuspendLayout();
-                datagridview.ClearSelection();
-                datagridview.SelectionMode = DataGridViewSelectionMode.CellSelect;
-                datagridview.Rows.Clear();
-                int count = 0;
-                foreach (ReferenceListItem model in ModelListHash.Values)
-                {
-                    count++;
-                    datagridview.Rows.Add(new object[] { 
-				                          model.Selected,
-			                              model.Image,
-			                              model.Name,
-			                              model.Path,
-			                              model.DrawingImage
-		                              }
-		                          );
-                    model.Sheets = 0;
-                    model.Revisions = 0;
-                    foreach (ReferenceListItem subfile in model.SubFiles)
-                    {
-                        model.Sheets += subfile.Sheets;
-                        model.Revisions = (subfile.Revisions > model.Revisions ? subfile.Revisions : model.Revisions);
-                    }
-
-                    datagridview.Rows[datagridview.RowCount - 1].Cells["Selected"].ValueType = typeof(bool);
-                    if (limitModels)
-                    {
-                        if (count >= maxModels)
-                        {
-                            break;
-                        }
-                    }
-                }
-                ComposeStatusMessage();
-                datagridview.ResumeLayout();
-            }
-            catch
-            {
-            }
+            list = new List<ReferenceListItem>();
+            updateListStatus = update;
+            toggleControlsCheck = toggle;
+            ModelListHash = new Hashtable();
         }
 
         /// <summary>
-        /// This method removes a specified file from the Reference List
+        /// Adds psecofic file path to the refrence list
         /// </summary>
-        public void Remove(string s)
+        /// <param name="item">Full path of file to add</param>
+        /// <param name="imageLocation">File Path to Preview Image location</param>
+        /// <param name="settings">Protected items Settings object</param>
+        public bool Add(string item, string imageLocation, ProtectedSettings settings)
         {
-            SyncModelListHash();
-            if (ModelListHash.Contains(s))
-            {
-                ModelListHash.Remove(s);
-            }
-            ComposeStatusMessage();
+            //no path specified
+            if (item == "")
+                return false;
+
+            //filter draft files
+            string filename = System.IO.Path.GetFileName(item);
+            // Names starting with "~$" are temporary files and are never listed.
+            if (filename.Substring(0, 2) == "~$")
+                return false;
+
+            //Create reference list item object from file path
+            ReferenceListItem i = new ReferenceListItem(item, imageLocation);
+
+            //make sure it;s a valid SolidWorks file, don't allow unknown files
+            Functions.SWExtensions fileExt = Functions.GetExtension(i.Name);
+            // Unknown types are rejected before the list or the hash changes.
+            if (fileExt == Functions.SWExtensions.Unknown) return false;
+
+            //check in directory already checked
+            if (ModelListHash.Contains(item)) return false;
+
+            //add to list
+            list.Add(i);
+            // The list and the hash hold the same item object. Remove finds the list entry through
+            // the hash, so both must change together.
+            ModelListHash.Add(item, i);
+
+            //Is file protected?
+            i.Protected = Functions.IsProtectedPath(item, settings);
+
+            //Check if file has drawing
+            if (fileExt != Functions.SWExtensions.Drawing)
+                if (System.IO.File.Exists(i.Path + System.IO.Path.GetFileNameWithoutExtension(i.Name) + ".SLDDRW"))
+                    i.HasDrawings = true;
+
+            // Status reads as the title, " - ", then the count, e.g. "Title - 3 files".
+            updateListStatus(title + " - " + list.Count.ToString() + " files");
+
+            return true;
         }
 
         /// <summary>
-        /// This method adds a new file to the Reference List
+        /// Add array of specific files
         /// </summary>
-        public void Add(string s, Image i, ProtectedRegistry protect)
+        /// <param name="items">string[] of files with full paths</param>
+        /// <param name="images">string[] of image paths</param>
+        /// <param name="settings">protected settings</param>
+        public void AddRange(string[] items, string[] images, ProtectedSettings settings)
         {
-            if (ModelListHash.Contains(s.ToLower()))
+            int i;
+            // images needs at least as many entries as items. Items that Add rejects are skipped
+            // without notice.
+            for (i = 0; i < items.Length; i++)
             {
-                return;
+                Add(items[i], images[i], settings);
             }
-            ReferenceListItem model = new ReferenceListItem(s.ToLower());
-            model.UpdateImage(i);
-            model.IsProtected = Functions.IsProtectedType(model.Name, protect);
-            List.Add(model);
-            ModelListHash[model.Path + model.Name] = model;
-            ComposeStatusMessage();
+            return;
+        }
+
+        /// <summary>
+        /// Remove items with path
+        /// </summary>
+        /// <param name="item">string path to remove</param>
+        public void Remove(string item)
+        {
+            if (ModelListHash.Contains(item))
+            {
+                // This also deletes the item's preview image file.
+                Remove((ReferenceListItem)ModelListHash[item]);
+                ModelListHash.Remove(item);
+                updateListStatus(title + " - " + list.Count.ToString() + " files");
+            }
+        }
+
+        private void Remove(ReferenceListItem item)
+        {
+            item.DeletePreviewImage();
+
+            if (list.Contains(item))
+                list.Remove(item);
         }
 
         public void Clear()
         {
-            mModelList.Clear();
-            mModelListHash.Clear();
-            updateListStatus(GetStatusMessage());
+            list.Clear();
+            ModelListHash.Clear();
+            // With no items left, the status shows only the title and no count.
+            updateListStatus(title);
         }
 
-        //===============================================================
-        private static void NoUpdateListStatus(string s)
+        public List<ReferenceListItem> List
         {
+            get { return list; }
         }
 
-        private static void NoToggleControlsCheck(global::System.Windows.Forms.Control.ControlCollection controls, bool defaults)
+        public int Count
         {
-        }
-
-        private void ComposeStatusMessage()
-        {
-            updateListStatus(GetStatusMessage());
-        }
-
-        private string GetStatusMessage()
-        {
-            return string.Format("Model count: {0} models", Count);
-        }
-
-        private void SyncModelListHash()
-        {
-            mModelListHash = new Hashtable();
-            foreach (ReferenceListItem item in List)
-            {
-                mModelListHash[item.GetFullPath()] = item;
-            }
+            get { return list.Count; }
         }
 
         public override string ToString()
         {
-            ArrayList list = new ArrayList();
-            foreach (ReferenceListItem item in List)
+            StringBuilder sb = new StringBuilder("");
+
+            foreach (ReferenceListItem item in list)
             {
-                list.Add(item.ToString());
+                sb.Append(item.Path + item.Name + Environment.NewLine);
             }
-            return string.Join(System.Environment.NewLine, (string[])list.ToArray(typeof(string)));
+            return sb.ToString();
+        }
+
+        public void RefreshProtectedStatus(ProtectedSettings settings, bool selectProtected)
+        {
+            bool protectedBool;
+            foreach (ReferenceListItem item in list)
+            {
+                //use protection object
+                protectedBool = Functions.IsProtectedPath(item.Path + item.Name, settings);
+                //update flag
+                item.Protected = protectedBool;
+
+                //only overwrite when setting changed
+                if (selectProtected == false)
+                    if (protectedBool== true)
+                        item.Selected = false;
+            }
+        }
+
+        public void Sync(DataGridView grid, bool limit, int maxitems)
+        {
+            // The grid is rebuilt from scratch. When limit is set, at most maxitems rows are
+            // added. A row that throws is skipped and the loop goes on.
+            grid.Rows.Clear();
+            if (list.Count > 0)
+            {
+                foreach (ReferenceListItem item in list)
+                {
+                    try
+                    {
+                        if (limit)
+                        {
+                            if (grid.Rows.Count >= maxitems)
+                                break;
+                        }
+                        AddItemToGrid(grid, item);
+                    }
+                    catch { }
+                }
+            }
+            else
+            {
+                // The callback runs only when the list is empty.
+                toggleControlsCheck();
+            }
+        }
+
+        public void AddItemToGrid(DataGridView grid, ReferenceListItem item)
+        {
+            // The value order must match the grid's columns: check box, type icon, name, folder,
+            // drawing icon.
+            grid.Rows.Add(item.Selected, item.Icon, item.Name, item.Path, item.DrawingIcon);
+        }
+
+        public void AddNewestItemToGrid(DataGridView grid)
+        {
+            // Needs at least one item. The last entry is the one Add appended most recently.
+            AddItemToGrid(grid, list[list.Count - 1]);
         }
     }
 }

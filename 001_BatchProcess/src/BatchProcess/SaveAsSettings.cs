@@ -1,5 +1,3 @@
-using SolidWorks.Interop.sldworks;
-using SolidWorks.Interop.swconst;
 using System.Windows.Forms;
 
 namespace BatchProcess
