@@ -22,7 +22,8 @@ namespace BatchProcess.Tests
                 f.Show();
                 return f;
             });
-            Ui.Pump();
+            // The mode box is filled once the window is idle; that loads the list.
+            Ui.Until(() => Get<ComboBox>(form, "cbModelListMode").DataSource != null);
             return form;
         }
 
@@ -54,7 +55,7 @@ namespace BatchProcess.Tests
                 if (control is ToolStripItem)
                     ((ToolStripItem)control).PerformClick();
                 else
-                    ((ButtonBase)control).PerformClick();
+                    ((IButtonControl)control).PerformClick();
             });
         }
 

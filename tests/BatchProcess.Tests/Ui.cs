@@ -29,10 +29,12 @@ namespace BatchProcess.Tests
             Directory.CreateDirectory(registry);
             Environment.SetEnvironmentVariable("MONO_REGISTRY_PATH", registry);
             ManualResetEvent ready = new ManualResetEvent(false);
+            Form form = null;
+            // The thread must not touch this class's fields before this constructor ends.
             Thread thread = new Thread(() =>
             {
-                host = new Form();
-                IntPtr handle = host.Handle;
+                form = new Form();
+                IntPtr handle = form.Handle;
                 System.Windows.Forms.Timer timer = new System.Windows.Forms.Timer { Interval = 50 };
                 timer.Tick += AnswerDialogs;
                 timer.Start();
@@ -43,16 +45,23 @@ namespace BatchProcess.Tests
             thread.IsBackground = true;
             thread.Start();
             ready.WaitOne();
+            host = form;
         }
 
         public static void Run(Action action)
         {
-            host.Invoke(action);
+            Run<object>(() => { action(); return null; });
         }
 
+        /// <summary>
+        /// Runs on the UI thread; fails, rather than hangs, when it is still blocked after a minute.
+        /// </summary>
         public static T Run<T>(Func<T> func)
         {
-            return (T)host.Invoke(func);
+            IAsyncResult result = host.BeginInvoke(func);
+            if (!result.AsyncWaitHandle.WaitOne(60000))
+                throw new TimeoutException("The UI thread is blocked; dialogs answered: " + string.Join(", ", Dialogs.ToArray()));
+            return (T)host.EndInvoke(result);
         }
 
         /// <summary>
@@ -63,6 +72,16 @@ namespace BatchProcess.Tests
             DateTime end = DateTime.Now.AddMilliseconds(milliseconds);
             while (DateTime.Now < end)
                 Run(Application.DoEvents);
+        }
+
+        /// <summary>
+        /// Pumps the UI thread until the condition holds, for at most half a minute.
+        /// </summary>
+        public static void Until(Func<bool> condition)
+        {
+            DateTime end = DateTime.Now.AddSeconds(30);
+            while (!Run(condition) && DateTime.Now < end)
+                Pump(50);
         }
 
         /// <summary>

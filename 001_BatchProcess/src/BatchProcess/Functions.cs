@@ -427,9 +427,9 @@ namespace BatchProcess
                 {
                     string[] subKeys = GenKey.GetSubKeyNames();
                     foreach (string sk in subKeys)
-                        switch (sk)
+                        switch (sk.ToLower()) // key names may come back in lower case (Mono's registry)
                         {
-                            case "CustomFields":
+                            case "customfields":
                                 RegistryKey cfKey = GenKey.OpenSubKey(sk);
                                 string[] values = cfKey.GetValueNames();
                                 foreach (string value in values)
@@ -501,9 +501,9 @@ namespace BatchProcess
                 {
                     string[] subKeys = GenKey.GetSubKeyNames();
                     foreach (string sk in subKeys)
-                        switch (sk)
+                        switch (sk.ToLower()) // key names may come back in lower case (Mono's registry)
                         {
-                            case "Files":
+                            case "files":
                                 RegistryKey filesKey = GenKey.OpenSubKey(sk);
                                 string[] values = filesKey.GetValueNames();
                                 foreach (string value in values)
@@ -511,7 +511,7 @@ namespace BatchProcess
                                 filesKey.Close();
                                 break;
 
-                            case "Paths":
+                            case "paths":
                                 RegistryKey pathsKey = GenKey.OpenSubKey(sk);
                                 string[] valuesp = pathsKey.GetValueNames();
                                 foreach (string value in valuesp)
@@ -591,9 +591,9 @@ namespace BatchProcess
                 {
                     string[] subKeys = GenKey.GetSubKeyNames();
                     foreach (string sk in subKeys)
-                        switch (sk)
+                        switch (sk.ToLower()) // key names may come back in lower case (Mono's registry)
                         {
-                            case "BlackWhiteList":
+                            case "blackwhitelist":
                                 RegistryKey bwKey = GenKey.OpenSubKey(sk);
                                 string[] values = bwKey.GetValueNames();
                                 foreach (string value in values)
@@ -667,9 +667,9 @@ namespace BatchProcess
                 {
                     string[] subKeys = GenKey.GetSubKeyNames();
                     foreach (string sk in subKeys)
-                        switch (sk)
+                        switch (sk.ToLower()) // key names may come back in lower case (Mono's registry)
                         {
-                            case "BlackWhiteList":
+                            case "blackwhitelist":
                                 RegistryKey bwKey = GenKey.OpenSubKey(sk);
                                 string[] values = bwKey.GetValueNames();
                                 foreach (string value in values)
@@ -745,9 +745,9 @@ namespace BatchProcess
                 {
                     string[] subKeys = GenKey.GetSubKeyNames();
                     foreach (string sk in subKeys)
-                        switch (sk)
+                        switch (sk.ToLower()) // key names may come back in lower case (Mono's registry)
                         {
-                            case "BlackWhiteList":
+                            case "blackwhitelist":
                                 RegistryKey bwKey = GenKey.OpenSubKey(sk);
                                 string[] values = bwKey.GetValueNames();
                                 foreach (string value in values)
@@ -755,7 +755,7 @@ namespace BatchProcess
                                 bwKey.Close();
                                 break;
 
-                            case "EditList":
+                            case "editlist":
                                 RegistryKey editKey = GenKey.OpenSubKey(sk);
                                 string[] evalues = editKey.GetValueNames();
                                 foreach (string value in evalues)

@@ -738,6 +738,11 @@ namespace BatchProcess
         {
             try
             {
+                // Mono's image cells show no Icon values, only images.
+                if (e.Value is Icon)
+                {
+                    e.Value = ((Icon)e.Value).ToBitmap();
+                }
                 if (e.ColumnIndex == 3)
                 {
                     e.CellStyle.ForeColor = Color.Gray;

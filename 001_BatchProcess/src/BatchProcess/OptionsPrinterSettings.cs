@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.Drawing;
 using System.Windows.Forms;
 
@@ -13,8 +14,9 @@ namespace BatchProcess
 		{
 			InitializeComponent();
 
-			string[] installed = new string[System.Drawing.Printing.PrinterSettings.InstalledPrinters.Count];
-			System.Drawing.Printing.PrinterSettings.InstalledPrinters.CopyTo(installed, 0);
+			List<string> installed = new List<string>();
+			foreach (string printer in System.Drawing.Printing.PrinterSettings.InstalledPrinters)
+				installed.Add(printer);
 			PrinterSettingsList settings = Functions.LoadPrinterRegistry();
 
 			// One row a paper size: its name, the printer (listed or typed) and the Default box.
@@ -30,7 +32,7 @@ namespace BatchProcess
 				label.Name = "lPaperSize_" + size;
 				label.Text = size;
 				printers[i] = new ComboBox();
-				printers[i].Items.AddRange(installed);
+				printers[i].Items.AddRange(installed.ToArray());
 				printers[i].Location = new Point(60, y);
 				printers[i].Name = "cbPrinter_" + size;
 				printers[i].Size = new Size(250, 21);
