@@ -80,7 +80,8 @@ namespace BatchProcess
             else if (opacity <= 0)
             {
                 timer.Dispose();
-                Close();
+                // Dispose, not Close: Mono ignores Close while another window's dialog is open.
+                Dispose();
             }
             else
             {
