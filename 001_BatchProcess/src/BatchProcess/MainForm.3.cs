@@ -738,10 +738,14 @@ namespace BatchProcess
         {
             try
             {
-                // Mono's image cells show no Icon values, only images.
+                // Mono's image cells show no Icon values, only images, and mark an empty cell as an error.
                 if (e.Value is Icon)
                 {
                     e.Value = ((Icon)e.Value).ToBitmap();
+                }
+                else if (e.Value == null && e.ColumnIndex == 4)
+                {
+                    e.Value = new Bitmap(1, 1);
                 }
                 if (e.ColumnIndex == 3)
                 {
