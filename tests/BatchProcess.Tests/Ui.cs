@@ -122,6 +122,9 @@ namespace BatchProcess.Tests
                 }
                 PropertyInfo property = owner.GetType().GetProperty(owner is FolderBrowserDialog ? "SelectedPath" : "FileName");
                 property.SetValue(owner, path, null);
+                // Mono's file dialog cancels when its form closes other than through its own button.
+                if (owner is FileDialog)
+                    typeof(FileDialog).GetField("disable_form_closed_event", BindingFlags.NonPublic | BindingFlags.Instance).SetValue(owner, true);
                 form.DialogResult = DialogResult.OK;
             };
         }

@@ -417,6 +417,11 @@ namespace BatchProcess
                             // Library parts are never exported with Save Model As.
                             if(cbFunctionsSaveModelAs.Checked && ext != Functions.SWExtensions.LibraryPart)
                             {
+                                if (saveAsSettings.SaveLocation == Functions.SaveAsLocations.IndividualFolders)
+                                {
+                                    // A model is saved in its own folder, as its drawing is.
+                                    saveAsPath = Path.GetDirectoryName(swModelPathName) + '\\';
+                                }
                                 //Save as part only
                                 for (int f = 0; f < cbModelSaveFormats.Items.Count; f++)
                                 {
