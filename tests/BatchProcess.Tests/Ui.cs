@@ -140,7 +140,9 @@ namespace BatchProcess.Tests
                 Action<Form> answer;
                 lock (answers)
                     answer = answers.Count > 0 ? answers.Dequeue() : (f => f.DialogResult = DialogResult.Cancel);
-                answer(form);
+                // Posted: Mono's timer does not tick again until this handler returns, and the answer
+                // may open more dialogs.
+                form.BeginInvoke(answer, form);
                 return;
             }
             answered.RemoveAll(f => f.IsDisposed || !f.Visible);

@@ -466,14 +466,13 @@ namespace BatchProcess
             GenKey.SetValue(@"ModelListFilesLimit", ((int)genSettings.ModelListFilesLimit).ToString());
             GenKey.SetValue(@"AutomaticallyFindDrawings", ((bool)genSettings.AutomaticallyFindDrawings).ToString());
 
-            // The subkey is replaced only when the list has entries. A null or empty list leaves
-            // any stored CustomFields untouched, so those entries load again next time.
+            // Deleting first removes values left over from a longer earlier list, or all of them
+            // when the list is null or empty. The catch covers the case where the subkey doesn't
+            // exist yet.
+            try { GenKey.DeleteSubKeyTree(@"CustomFields"); }
+            catch { }
             if (genSettings.CustomPropertiesList != null && genSettings.CustomPropertiesList.Length > 0)
             {
-                // Deleting first removes values left over from a longer earlier list. The catch
-                // covers the case where the subkey doesn't exist yet.
-                try { GenKey.DeleteSubKeyTree(@"CustomFields"); }
-                catch { }
                 RegistryKey cfKey = GenKey.CreateSubKey("CustomFields");
                 for (int i = 0; i < genSettings.CustomPropertiesList.Length; i++)
                     cfKey.SetValue(i.ToString(), genSettings.CustomPropertiesList[i]);
@@ -541,22 +540,21 @@ namespace BatchProcess
             // be non-null arrays here.
             if (protectedSettings != null)
             {
-                // Each list is rewritten only when it has entries. An empty list keeps whatever
-                // was stored before.
+                // Each list is deleted, then written again when it has entries.
+                try { GenKey.DeleteSubKeyTree(@"Files"); }
+                catch { }
                 if (protectedSettings.ProtectedFiles.Length > 0)
                 {
-                    try { GenKey.DeleteSubKeyTree(@"Files"); }
-                    catch { }
                     RegistryKey filesKey = GenKey.CreateSubKey("Files");
                     for (int i = 0; i < protectedSettings.ProtectedFiles.Length; i++)
                         filesKey.SetValue(i.ToString(), protectedSettings.ProtectedFiles[i]);
                     filesKey.Close();
                 }
 
+                try { GenKey.DeleteSubKeyTree(@"Paths"); }
+                catch { }
                 if (protectedSettings.ProtectedPaths.Length > 0)
                 {
-                    try { GenKey.DeleteSubKeyTree(@"Paths"); }
-                    catch { }
                     RegistryKey pathsKey = GenKey.CreateSubKey("Paths");
                     for (int i = 0; i < protectedSettings.ProtectedPaths.Length; i++)
                         pathsKey.SetValue(i.ToString(), protectedSettings.ProtectedPaths[i]);
@@ -625,12 +623,11 @@ namespace BatchProcess
             GenKey.SetValue("UseBlackWhiteList", printSettings.UseBlackWhiteList.ToString());
             GenKey.SetValue("BlackListMode", printSettings.BlackListMode.ToString());
 
-            // The list subkey is replaced only for a non-empty list. Clearing the list in memory
-            // does not clear the stored one.
+            // The list subkey is deleted, then written again for a non-empty list.
+            try { GenKey.DeleteSubKeyTree("BlackWhiteList"); }
+            catch { }
             if (printSettings.BlackWhiteList != null && printSettings.BlackWhiteList.Length > 0)
             {
-                try { GenKey.DeleteSubKeyTree("BlackWhiteList"); }
-                catch { }
                 RegistryKey bwKey = GenKey.CreateSubKey("BlackWhiteList");
                 for (int i = 0; i < printSettings.BlackWhiteList.Length; i++)
                     bwKey.SetValue(i.ToString(), printSettings.BlackWhiteList[i]);
@@ -704,10 +701,10 @@ namespace BatchProcess
             GenKey.SetValue("SaveAs3DPDF", ((bool)saveAsSettings.SaveAs3DPDF).ToString());
             GenKey.SetValue("ConfigSave", ((int)saveAsSettings.ConfigSave).ToString());
 
+            try { GenKey.DeleteSubKeyTree("BlackWhiteList"); }
+            catch { }
             if (saveAsSettings.BlackWhiteList != null && saveAsSettings.BlackWhiteList.Length > 0)
             {
-                try { GenKey.DeleteSubKeyTree("BlackWhiteList"); }
-                catch { }
                 RegistryKey bwKey = GenKey.CreateSubKey("BlackWhiteList");
                 for (int i = 0; i < saveAsSettings.BlackWhiteList.Length; i++)
                     bwKey.SetValue(i.ToString(), saveAsSettings.BlackWhiteList[i]);
@@ -790,22 +787,21 @@ namespace BatchProcess
             GenKey.SetValue(@"UseEditList", templateSettings.UseEditList.ToString());
 
 
+            try { GenKey.DeleteSubKeyTree(@"BlackWhiteList"); }
+            catch { }
             if (templateSettings.BlackWhiteList != null && templateSettings.BlackWhiteList.Length > 0)
             {
-                try { GenKey.DeleteSubKeyTree(@"BlackWhiteList"); }
-                catch { }
                 RegistryKey bwKey = GenKey.CreateSubKey("BlackWhiteList");
                 for (int i = 0; i < templateSettings.BlackWhiteList.Length; i++)
                     bwKey.SetValue(i.ToString(), templateSettings.BlackWhiteList[i]);
                 bwKey.Close();
             }
 
-            // EditList follows the same rule as BlackWhiteList: it is replaced only when
-            // non-empty.
+            // EditList follows the same rule as BlackWhiteList.
+            try { GenKey.DeleteSubKeyTree(@"EditList"); }
+            catch { }
             if (templateSettings.EditList != null && templateSettings.EditList.Length > 0)
             {
-                try { GenKey.DeleteSubKeyTree(@"EditList"); }
-                catch { }
                 RegistryKey bwKey = GenKey.CreateSubKey("EditList");
                 for (int i = 0; i < templateSettings.EditList.Length; i++)
                     bwKey.SetValue(i.ToString(), templateSettings.EditList[i]);
@@ -878,6 +874,8 @@ namespace BatchProcess
                 {
                     if (setting.Printer != null)
                         paperKey.SetValue("Printer", setting.Printer);
+                    else
+                        paperKey.DeleteValue("Printer", false);
                     paperKey.SetValue("Default", setting.Default.ToString());
                     paperKey.Close();
                 }

@@ -428,6 +428,7 @@ namespace BatchProcess
 			// 
 			this.nudPrintRangeFrom.Location = new System.Drawing.Point(150, 11);
 			this.nudPrintRangeFrom.Maximum = new decimal(new int[] {100000, 0, 0, 0});
+			this.nudPrintRangeFrom.Minimum = new decimal(new int[] {1, 0, 0, 0});
 			this.nudPrintRangeFrom.Name = "nudPrintRangeFrom";
 			this.nudPrintRangeFrom.Size = new System.Drawing.Size(60, 20);
 			// 
@@ -501,6 +502,7 @@ namespace BatchProcess
 			// 
 			this.nudSaveRangeFrom.Location = new System.Drawing.Point(150, 11);
 			this.nudSaveRangeFrom.Maximum = new decimal(new int[] {100000, 0, 0, 0});
+			this.nudSaveRangeFrom.Minimum = new decimal(new int[] {1, 0, 0, 0});
 			this.nudSaveRangeFrom.Name = "nudSaveRangeFrom";
 			this.nudSaveRangeFrom.Size = new System.Drawing.Size(60, 20);
 			// 
@@ -635,6 +637,7 @@ namespace BatchProcess
 			// 
 			this.nudUpdateRangeFrom.Location = new System.Drawing.Point(150, 11);
 			this.nudUpdateRangeFrom.Maximum = new decimal(new int[] {100000, 0, 0, 0});
+			this.nudUpdateRangeFrom.Minimum = new decimal(new int[] {1, 0, 0, 0});
 			this.nudUpdateRangeFrom.Name = "nudUpdateRangeFrom";
 			this.nudUpdateRangeFrom.Size = new System.Drawing.Size(60, 20);
 			// 

@@ -37,7 +37,7 @@ namespace BatchProcess
 
 			printSettings = Functions.LoadPrintRegistry();
 			cbPrintRange.Checked = printSettings.PrintRange;
-			nudPrintRangeFrom.Value = printSettings.PrintRangeFrom;
+			nudPrintRangeFrom.Value = Math.Max(1, printSettings.PrintRangeFrom);
 			nudPrintRangeTo.Value = printSettings.PrintRangeTo;
 			cbPrintUseBlackWhiteList.Checked = printSettings.UseBlackWhiteList;
 			cbPrintBlackListMode.Checked = printSettings.BlackListMode;
@@ -45,7 +45,7 @@ namespace BatchProcess
 
 			saveAsSettings = Functions.LoadSaveAsRegistry();
 			cbSaveRange.Checked = saveAsSettings.SaveRange;
-			nudSaveRangeFrom.Value = saveAsSettings.SaveRangeFrom;
+			nudSaveRangeFrom.Value = Math.Max(1, saveAsSettings.SaveRangeFrom);
 			nudSaveRangeTo.Value = saveAsSettings.SaveRangeTo;
 			cbSaveAsUseBlackWhiteList.Checked = saveAsSettings.UseBlackWhiteList;
 			cbSaveAsBlackListMode.Checked = saveAsSettings.BlackListMode;
@@ -60,7 +60,7 @@ namespace BatchProcess
 
 			templateSettings = Functions.LoadTemplateRegistry();
 			cbUpdateRange.Checked = templateSettings.UpdateRange;
-			nudUpdateRangeFrom.Value = templateSettings.UpdateRangeFrom;
+			nudUpdateRangeFrom.Value = Math.Max(1, templateSettings.UpdateRangeFrom);
 			nudUpdateRangeTo.Value = templateSettings.UpdateRangeTo;
 			cbTemplateUseBlackWhiteList.Checked = templateSettings.UseBlackWhiteList;
 			cbTemplateBlackListMode.Checked = templateSettings.BlackListMode;
