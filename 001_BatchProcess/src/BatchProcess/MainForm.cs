@@ -592,7 +592,12 @@ namespace BatchProcess
             foreach (DataGridViewRow row in dataGridView1.SelectedRows)
             {
                 ReferenceListItem item = FindReferenceItem(row);
-                Process.Start(System.IO.Path.GetDirectoryName(item.Path + item.Name));
+                string folder = System.IO.Path.GetDirectoryName(item.Path + item.Name);
+                // Mono runs no program for a folder: the desktop's opener does.
+                if (Environment.OSVersion.Platform == PlatformID.Unix)
+                    Process.Start("xdg-open", "\"" + folder + "\"");
+                else
+                    Process.Start(folder);
             }
         }
 
@@ -607,7 +612,11 @@ namespace BatchProcess
                 file.Close();
                 if (MessageBox.Show("Open file now?", "Open List", MessageBoxButtons.YesNo, MessageBoxIcon.Question) == DialogResult.Yes)
                 {
-                    Process.Start(listfile);
+                    // Mono runs no program for a document: the desktop's opener does.
+                    if (Environment.OSVersion.Platform == PlatformID.Unix)
+                        Process.Start("xdg-open", "\"" + listfile + "\"");
+                    else
+                        Process.Start(listfile);
                 }
             }
             catch
