@@ -178,8 +178,10 @@ namespace BatchProcess
 					previewForm.Show(this);
 				}
 				MovePreviewForm();
-				// The preview shows the first selected grid row.
-				previewForm.BackgroundImage = FindReferenceItem(dataGridView1.SelectedRows[0]).Preview;
+				// The preview shows the first selected grid row. There may be none, and Mono selects
+				// a row the grid adds before it fills the row's cells.
+				if (dataGridView1.SelectedRows.Count > 0 && dataGridView1.SelectedRows[0].Cells["Path"].Value != null)
+					previewForm.BackgroundImage = FindReferenceItem(dataGridView1.SelectedRows[0]).Preview;
 			}
 		}
 

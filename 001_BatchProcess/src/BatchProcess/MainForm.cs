@@ -369,7 +369,8 @@ namespace BatchProcess
 			{
 				foreach (string ext in searchExts)
 				{
-					foreach (string file in System.IO.Directory.GetFiles(xFolder, "*" + ext))
+					// The extension is matched ignoring case, as on Windows.
+					foreach (string file in Array.FindAll(System.IO.Directory.GetFiles(xFolder), f => string.Compare(System.IO.Path.GetExtension(f), ext, true) == 0))
 					{
 						ProcessFile(file, ref stop, ref list);
 						if (stop)
