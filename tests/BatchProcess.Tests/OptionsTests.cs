@@ -80,13 +80,12 @@ namespace BatchProcess.Tests
         /// </summary>
         static void Show(MainForm form, string menu, int tab, Action<Form> answer, string button, params object[] replies)
         {
-            // Posted, so that the timer answering dialogs is free again for the dialogs the answer opens.
-            Action<Form> a = f => f.BeginInvoke((MethodInvoker)(() =>
+            Action<Form> a = f =>
             {
                 if (tab >= 0) ((TabControl)Ctl(f, "tabControl1")).SelectedIndex = tab;
                 answer(f);
                 Click(f, button, replies);
-            }));
+            };
             App.Click(form, menu, a);
         }
 

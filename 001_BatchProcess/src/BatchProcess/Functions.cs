@@ -144,6 +144,18 @@ namespace BatchProcess
         }
 
         /// <summary>
+        /// Opens a folder or document as the desktop does. Mono runs no program for either, so there
+        /// the desktop's opener does.
+        /// </summary>
+        public static void OpenWithShell(string path)
+        {
+            if (Environment.OSVersion.Platform == PlatformID.Unix)
+                Process.Start("xdg-open", "\"" + path + "\"");
+            else
+                Process.Start(path);
+        }
+
+        /// <summary>
         /// Calls the GetUNCPath method for each path and returns the results.
         /// </summary>
         /// <param name="paths">The paths to convert to UNC</param>

@@ -593,12 +593,7 @@ namespace BatchProcess
             foreach (DataGridViewRow row in dataGridView1.SelectedRows)
             {
                 ReferenceListItem item = FindReferenceItem(row);
-                string folder = System.IO.Path.GetDirectoryName(item.Path + item.Name);
-                // Mono runs no program for a folder: the desktop's opener does.
-                if (Environment.OSVersion.Platform == PlatformID.Unix)
-                    Process.Start("xdg-open", "\"" + folder + "\"");
-                else
-                    Process.Start(folder);
+                Functions.OpenWithShell(System.IO.Path.GetDirectoryName(item.Path + item.Name));
             }
         }
 
@@ -613,11 +608,7 @@ namespace BatchProcess
                 file.Close();
                 if (MessageBox.Show("Open file now?", "Open List", MessageBoxButtons.YesNo, MessageBoxIcon.Question) == DialogResult.Yes)
                 {
-                    // Mono runs no program for a document: the desktop's opener does.
-                    if (Environment.OSVersion.Platform == PlatformID.Unix)
-                        Process.Start("xdg-open", "\"" + listfile + "\"");
-                    else
-                        Process.Start(listfile);
+                    Functions.OpenWithShell(listfile);
                 }
             }
             catch
