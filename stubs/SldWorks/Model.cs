@@ -30,7 +30,7 @@ namespace SldWorks
         // Reads the file; the first configuration and sheet are active.
         internal void Read()
         {
-            data = Document.Read(path);
+            data = path == "" ? new Document() : Document.Read(path);
             foreach (Configuration c in data.Configurations) c.doc = this;
             foreach (Feature f in data.Features) f.doc = this;
             active = data.Configurations.FirstOrDefault();

@@ -22,8 +22,9 @@ namespace SldWorks
             string list = Environment.GetEnvironmentVariable("SLDWORKS_OPEN") ?? "";
             foreach (string file in list.Split(new[] { Path.PathSeparator }, StringSplitOptions.RemoveEmptyEntries))
             {
-                ModelDoc2 d = Load(file);
-                if (d != null && !open.Contains(d)) open.Add(d);
+                // A name that no file has opens as a new, unsaved document.
+                ModelDoc2 d = Load(file) ?? Create(file, "");
+                if (!open.Contains(d)) open.Add(d);
             }
         }
 
@@ -33,9 +34,14 @@ namespace SldWorks
             ModelDoc2 d;
             if (docs.TryGetValue(p, out d)) return d;
             if (!File.Exists(p)) return null;
-            string ext = Path.GetExtension(p).ToUpperInvariant();
-            d = ext == ".SLDASM" ? new AssemblyDoc(this, p) : ext == ".SLDDRW" ? new DrawingDoc(this, p) : new ModelDoc2(this, p);
-            return docs[p] = d;
+            return docs[p] = Create(p, p);
+        }
+
+        // A document of the type the name's extension says, read from path; "" for a new, unsaved one.
+        ModelDoc2 Create(string name, string path)
+        {
+            string ext = Path.GetExtension(name).ToUpperInvariant();
+            return ext == ".SLDASM" ? new AssemblyDoc(this, path) : ext == ".SLDDRW" ? new DrawingDoc(this, path) : new ModelDoc2(this, path);
         }
 
         ModelDoc2 Opened(string name)
@@ -123,7 +129,12 @@ namespace SldWorks
             if (!File.Exists(Document.Norm(documentPath))) return false;
             using (Bitmap b = new Bitmap(64, 64, PixelFormat.Format24bppRgb))
             {
-                using (Graphics g = Graphics.FromImage(b)) g.Clear(Color.White);
+                using (Graphics g = Graphics.FromImage(b))
+                using (Font font = new Font(FontFamily.GenericSansSerif, 7))
+                {
+                    g.Clear(Color.White);
+                    g.DrawString(Path.GetFileName(Document.Norm(documentPath)), font, Brushes.Black, new RectangleF(0, 0, 64, 64));
+                }
                 b.Save(Document.Norm(bitmapFile), ImageFormat.Bmp);
             }
             return true;

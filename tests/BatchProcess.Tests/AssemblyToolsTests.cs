@@ -23,13 +23,13 @@ namespace BatchProcess.Tests
             return App.Doc(folder + "top.SLDASM", Config + "<Component Path='sub/sub.SLDASM'/><Component Path='b.SLDPRT'/>");
         }
 
-        // The form with another document open in SolidWorks and the assembly added to the list by hand and selected.
-        static MainForm WithClosedAssembly(string folder, string top)
+        // The form with nothing open in SolidWorks, the folder listed by Open directory with its sub-folders and both assemblies selected.
+        static MainForm WithClosedAssemblies(string folder)
         {
-            MainForm form = App.Open(App.Doc(folder + "other.SLDPRT", Config));
-            Ui.Answer(DialogResult.No);
-            App.Call(form, "AddFilesToList", new[] { top }, true);
-            App.Select(form, 0);
+            MainForm form = App.Open();
+            App.Click(form, "bModelListModeOpenDir", folder.TrimEnd('/'), DialogResult.Yes);
+            string[] rows = App.Rows(form);
+            App.Select(form, Enumerable.Range(0, rows.Length).Where(i => rows[i].EndsWith(".SLDASM")).ToArray());
             return form;
         }
 
@@ -44,15 +44,17 @@ namespace BatchProcess.Tests
         [Fact]
         public void SuppressAndResolveAllReachEveryLevelAndSaveOnlyWhenAsked()
         {
-            string folder = App.Folder(), top = Assembly(folder);
-            MainForm form = WithClosedAssembly(folder, top);
-            App.Click(form, "supressAllComponentsToolStripMenuItem", DialogResult.Yes);
-            Assert.Contains("Assembly Tools", Ui.Dialogs);
+            string folder = App.Folder();
+            Assembly(folder);
+            MainForm form = WithClosedAssemblies(folder);
+            App.Click(form, "supressAllComponentsToolStripMenuItem", DialogResult.Yes, DialogResult.Yes);
+            Assert.Equal(2, Ui.Dialogs.Count(d => d == "Assembly Tools"));
             Assert.Equal(new[] { "true", "true", "true" }, Saved(folder, "Component", "Suppressed"));
-            App.Click(form, "resolveAllComponentsToolStripMenuItem", DialogResult.No);
+            App.Click(form, "resolveAllComponentsToolStripMenuItem", DialogResult.No, DialogResult.No);
+            Assert.Equal(4, Ui.Dialogs.Count(d => d == "Assembly Tools"));
             Assert.Equal(new[] { "true", "true", "true" }, Saved(folder, "Component", "Suppressed"));
-            Assert.Equal(folder + "other.SLDPRT", ((SldWorks.ModelDoc2)App.Get<SldWorks.SldWorks>(form, "swApp").ActiveDoc).GetPathName());
-            App.Click(form, "resolveAllComponentsToolStripMenuItem", DialogResult.Yes);
+            Assert.Null(App.Get<SldWorks.SldWorks>(form, "swApp").ActiveDoc);
+            App.Click(form, "resolveAllComponentsToolStripMenuItem", DialogResult.Yes, DialogResult.Yes);
             Assert.Equal(new[] { "false", "false", "false" }, Saved(folder, "Component", "Suppressed"));
             App.Close(form);
         }
@@ -76,12 +78,13 @@ namespace BatchProcess.Tests
         [Fact]
         public void HideThenShowAllSketchesAxesAndPlanes()
         {
-            string folder = App.Folder(), top = Assembly(folder);
-            MainForm form = WithClosedAssembly(folder, top);
+            string folder = App.Folder();
+            Assembly(folder);
+            MainForm form = WithClosedAssemblies(folder);
             string[] hidden = { "Sketch1true", "Axis1true", "Plane1true", "Bossfalse" };
-            App.Click(form, "hideAllSketchesAxisPlanesToolStripMenuItem", DialogResult.Yes);
+            App.Click(form, "hideAllSketchesAxisPlanesToolStripMenuItem", DialogResult.Yes, DialogResult.Yes);
             Assert.Equal(hidden.Concat(hidden), Saved(folder, "Feature", "Hidden"));
-            App.Click(form, "showAllSketchesAxisPlanesToolStripMenuItem", DialogResult.Yes);
+            App.Click(form, "showAllSketchesAxisPlanesToolStripMenuItem", DialogResult.Yes, DialogResult.Yes);
             Assert.DoesNotContain(Saved(folder, "Feature", "Hidden"), s => s.EndsWith("true"));
             App.Close(form);
         }

@@ -59,6 +59,25 @@ namespace BatchProcess.Tests
             App.Call(App.Grid(form), "OnKeyDown", new KeyEventArgs(key));
         }
 
+        // Runs the action with a logging xdg-open first on the PATH; returns what that opener was handed.
+        static string Opened(Action action)
+        {
+            string bin = App.Folder(), old = Environment.GetEnvironmentVariable("PATH");
+            File.WriteAllText(bin + "xdg-open", "#!/bin/sh\necho \"$@\" >> " + bin + "log\n");
+            Process.Start("chmod", "+x " + bin + "xdg-open").WaitForExit();
+            Environment.SetEnvironmentVariable("PATH", bin + ":" + old);
+            try
+            {
+                action();
+                Ui.Until(() => File.Exists(bin + "log"));
+            }
+            finally
+            {
+                Environment.SetEnvironmentVariable("PATH", old);
+            }
+            return File.ReadAllText(bin + "log").Trim();
+        }
+
         static string Active(MainForm form)
         {
             return Ui.Run(() => ((SldWorks.ModelDoc2)App.Get<SldWorks.SldWorks>(form, "swApp").ActiveDoc).GetPathName());
@@ -136,11 +155,25 @@ namespace BatchProcess.Tests
         }
 
         [Fact]
+        public void AnUnsavedModelIsNeitherListedNorAdded()
+        {
+            Ui.Answer(DialogResult.OK);
+            MainForm form = App.Open(App.Folder() + "new.SLDASM");
+            // The list is loaded behind the message, which Open does not wait for.
+            Ui.Until(() => Ui.Dialogs.Count == 1 && Application.OpenForms.Cast<Form>().All(f => !f.Modal || !f.Visible));
+            Assert.Empty(App.Rows(form));
+            App.Click(form, "rbAddCurrentModel", DialogResult.OK);
+            Assert.Empty(App.Rows(form));
+            Assert.Equal(new[] { "Unsaved Model", "Save Model" }, Ui.Dialogs);
+            App.Close(form);
+        }
+
+        [Fact]
         public void SaveBomListWritesTheListBesideTheModel()
         {
             string f = Docs();
             MainForm form = App.Open(f + "top.SLDASM");
-            App.Click(form, "saveListToolStripMenuItem", DialogResult.No);
+            Assert.Equal(f + "top - BOM.txt", Opened(() => App.Click(form, "saveListToolStripMenuItem", DialogResult.Yes)));
             Assert.Equal(App.Rows(form), File.ReadAllLines(f + "top - BOM.txt"));
             Assert.Equal(new[] { "Open List" }, Ui.Dialogs);
             App.Close(form);
@@ -189,27 +222,15 @@ namespace BatchProcess.Tests
         [Fact]
         public void RowMenuOpensTheModelItsDrawingAndItsFolder()
         {
-            string f = Docs(), bin = App.Folder(), old = Environment.GetEnvironmentVariable("PATH");
+            string f = Docs();
             MainForm form = App.Open(f + "top.SLDASM");
             App.Select(form, 1);
             App.Click(form, "focusToolStripMenuItem");
             Assert.Equal(f + "bolt.SLDPRT", Active(form));
             App.Click(form, "openDrawingToolStripMenuItem");
             Assert.Equal(f + "bolt.SLDDRW", Active(form));
-            File.WriteAllText(bin + "xdg-open", "#!/bin/sh\necho \"$@\" >> " + bin + "log\n");
-            Process.Start("chmod", "+x " + bin + "xdg-open").WaitForExit();
-            Environment.SetEnvironmentVariable("PATH", bin + ":" + old);
-            try
-            {
-                App.Select(form, 3);
-                App.Click(form, "openContainingFolderToolStripMenuItem");
-                Ui.Until(() => File.Exists(bin + "log"));
-            }
-            finally
-            {
-                Environment.SetEnvironmentVariable("PATH", old);
-            }
-            Assert.Equal(f + "sub", File.ReadAllText(bin + "log").Trim());
+            App.Select(form, 3);
+            Assert.Equal(f + "sub", Opened(() => App.Click(form, "openContainingFolderToolStripMenuItem")));
             App.Close(form);
         }
 

@@ -150,7 +150,7 @@ namespace BatchProcess
         public static void OpenWithShell(string path)
         {
             if (Environment.OSVersion.Platform == PlatformID.Unix)
-                Process.Start("xdg-open", "\"" + path + "\"");
+                Process.Start("xdg-open", "\"" + path.Replace('\\', '/') + "\"");
             else
                 Process.Start(path);
         }

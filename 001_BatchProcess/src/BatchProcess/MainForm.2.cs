@@ -697,7 +697,8 @@ namespace BatchProcess
 			swApp.CloseDoc(swModelPathName);
 			//Fill current model again
 			swModel = (ModelDoc2)swApp.ActiveDoc;
-			swModelPathName = swModel.GetPathName();
+			if (swModel != null)
+				swModelPathName = swModel.GetPathName();
 		}
 		/// <summary>
 		/// Update the template and orientation for the defined sheets in a drawing

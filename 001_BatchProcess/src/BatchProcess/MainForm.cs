@@ -127,9 +127,10 @@ namespace BatchProcess
 
         void MainForm_OnLoaded(object sender, EventArgs e)
         {
+            // Unhooked first: a message shown while the list loads runs its own loop, which raises Idle again.
+            Application.Idle -= MainForm_OnLoaded;
             cbModelListMode.DataSource = Enum.GetNames(typeof(ModelListMode));
             SplashScreen.Fadeout();
-            Application.Idle -= MainForm_OnLoaded;
             Functions.Log("Initialization complete");
         }
 
