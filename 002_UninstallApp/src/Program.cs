@@ -20,7 +20,7 @@ namespace UninstallApp
 
                     System.Diagnostics.Process p = new System.Diagnostics.Process();
                     p.StartInfo.FileName = myDocuments + "\\msiexec.exe";
-                    p.StartInfo.Arguments = " /i \"" + cmd + "\"";
+                    p.StartInfo.Arguments = " /x \"" + cmd + "\"";
                     // A process is started for each matching argument, without waiting for any to
                     // exit.
                     p.Start();

@@ -59,6 +59,8 @@ namespace SldWorks
             errors = d == null ? 2 : 0; // 2: file not found
             warnings = 0;
             if (d == null) return null;
+            // A document asked for as another type does not open.
+            if (type != (d is AssemblyDoc ? 2 : d is DrawingDoc ? 3 : 1)) { errors = 1048576; return null; }
             if (!open.Contains(d)) open.Add(d);
             if (!string.IsNullOrEmpty(configuration)) d.ShowConfiguration2(configuration);
             return d;

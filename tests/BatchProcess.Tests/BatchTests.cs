@@ -157,6 +157,12 @@ namespace BatchProcess.Tests
             ProgressForm p = Run(form, null, Choose("cpa"));
             Assert.Equal("Material=Steel", Props(part));
             Assert.Equal("Material=Steel", Props(drawing));
+            // In References mode a model is saved by "Save models before closing" alone.
+            Ui.Run(() => p.Close());
+            Ui.Run(() => App.Get<CheckBox>(form, "cbProcessSaveModelBeforeClose").Checked = false);
+            p = Run(form, null, Choose("cpb"));
+            Assert.Equal("Material=Steel", Props(part));
+            Assert.Equal("Finish=Red,Material=Steel", Props(drawing));
             Close(form, p);
         }
 
@@ -197,7 +203,7 @@ namespace BatchProcess.Tests
         {
             string folder = App.Folder(), chosen = App.Folder();
             Directory.CreateDirectory(folder + "sub");
-            string asm = App.Doc(folder + "asm.SLDASM", "<Configuration Name=\"Default\"/><Component Path=\"sub/p.SLDPRT\"/>");
+            string asm = App.Doc(folder + "asm.sldasm", "<Configuration Name=\"Default\"/><Component Path=\"sub/p.SLDPRT\"/>");
             App.Doc(folder + "sub/p.SLDPRT", "<Configuration Name=\"Default\"/><Configuration Name=\"Alt\"/>");
             var runs = new[]
             {

@@ -215,6 +215,9 @@ namespace BatchProcess.Tests
             App.Select(form, 2);
             Key(form, Keys.Delete);
             Assert.Equal(Paths(f, "top.SLDASM", "bolt.SLDPRT", "sub/inner.SLDPRT", "plate.SLDPRT", "lib/nut.SLDPRT"), App.Rows(form));
+            App.Select(form, 2);
+            Key(form, Keys.Delete);
+            Assert.Equal(Paths(f, "top.SLDASM", "bolt.SLDPRT", "plate.SLDPRT", "lib/nut.SLDPRT"), App.Rows(form));
             Assert.Equal(App.Rows(form), App.List(form).List.Select(i => i.Path + i.Name));
             App.Close(form);
         }
@@ -275,6 +278,7 @@ namespace BatchProcess.Tests
             Assert.True(Functions.IsProtectedPath("/data/lib/nut.SLDPRT", settings));
             Assert.True(Functions.IsProtectedPath("/DATA/LIB/sub/nut.SLDPRT", settings));
             Assert.False(Functions.IsProtectedPath("/data/nut.SLDPRT", settings));
+            Assert.False(Functions.IsProtectedPath("/data/library/nut.SLDPRT", settings));
             Assert.True(Functions.IsProtectedPath("/work/bolt.sldprt", settings));
             Assert.False(Functions.IsProtectedPath("/work/bolt2.SLDPRT", settings));
             Assert.False(Functions.IsProtectedPath("/data/lib/nut.SLDPRT", null));

@@ -249,9 +249,10 @@ namespace BatchProcess.Tests
             Assert.False(Functions.RegistryObjectToBool("no", true));
 
             // No settings at all: drawings are found automatically, sheet ranges from sheet 1, one copy, no
-            // printer, nothing protected.
+            // printer, nothing protected, the active configuration saved as beside the top-level file.
             Registry.LocalMachine.DeleteSubKeyTree(@"Software\BelnoTra\BatchProcess\Options", false);
             Assert.True(Functions.LoadGeneralRegistry().AutomaticallyFindDrawings);
+            Assert.Equal("TopLevel Active", Functions.LoadSaveAsRegistry().SaveLocation + " " + Functions.LoadSaveAsRegistry().ConfigSave);
             Assert.Equal("1 1 1", Ui.Run(() =>
             {
                 using (OptionsForm f = new OptionsForm())
@@ -278,6 +279,7 @@ namespace BatchProcess.Tests
                 l => Functions.SavePrintRegistry(new PrintSettings { BlackWhiteList = l }),
                 l => Functions.SaveSaveAsRegistry(new SaveAsSettings { BlackWhiteList = l }),
                 l => Functions.SaveTemplateRegistry(new TemplateSettings { TemplatePath = "", BlackWhiteList = l, EditList = l }),
+                l => Functions.SaveProtectedRegistry(new ProtectedSettings(l, l)),
             };
             Func<string[]>[] loads =
             {
@@ -285,6 +287,7 @@ namespace BatchProcess.Tests
                 () => Functions.LoadPrintRegistry().BlackWhiteList,
                 () => Functions.LoadSaveAsRegistry().BlackWhiteList,
                 () => Functions.LoadTemplateRegistry().BlackWhiteList.Concat(Functions.LoadTemplateRegistry().EditList).ToArray(),
+                () => Functions.LoadProtectedRegistry().ProtectedPaths.Concat(Functions.LoadProtectedRegistry().ProtectedFiles).ToArray(),
             };
             for (int i = 0; i < saves.Length; i++)
             {

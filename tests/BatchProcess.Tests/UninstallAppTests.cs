@@ -19,7 +19,7 @@ namespace BatchProcess.Tests
             };
             string output = Process.Start(start).StandardOutput.ReadToEnd();
 
-            Assert.Contains("msiexec arguments: /i " + package, output);
+            Assert.Contains("msiexec arguments: /x " + package, output);
             Assert.Contains("package exists: " + package, output);
             Assert.Contains("package not found: missing.msi", output);
             Assert.DoesNotContain("other", output);

@@ -19,6 +19,11 @@ namespace BatchProcess
         {
             this.list = list;
             hashtable = new Hashtable();
+            foreach (CustomPropertyRule rule in list)
+            {
+                if (!hashtable.Contains(rule.Name))
+                    hashtable.Add(rule.Name, rule);
+            }
         }
 
         public CustomPropertyRulesList()

@@ -188,12 +188,14 @@ namespace BatchProcess
             string UNCPath = Functions.GetUNCPath(path);
             string checkPath = System.IO.Path.GetDirectoryName(UNCPath);
 
-            // This is a case-insensitive prefix test on the containing folder, so a protected
-            // folder also covers every folder below it. The length guard keeps Substring from
-            // running past the end of checkPath.
+            // This is a case-insensitive prefix test on the containing folder, ending at a
+            // separator, so a protected folder also covers every folder below it but not a sibling
+            // whose name it begins. The length guard keeps Substring from running past the end of
+            // checkPath.
             if (protectedSettings.ProtectedPaths != null)
                 foreach (string p in protectedSettings.ProtectedPaths)
-                    if (p.Length <= checkPath.Length && String.Compare(p, checkPath.Substring(0, p.Length), true) == 0)
+                    if (p.Length <= checkPath.Length && String.Compare(p, checkPath.Substring(0, p.Length), true) == 0
+                        && (p.Length == checkPath.Length || checkPath[p.Length] == Path.DirectorySeparatorChar || p.EndsWith(Path.DirectorySeparatorChar.ToString())))
                         return true;
 
             // A protected file must match the whole UNC name, ignoring case, with no prefix
@@ -272,9 +274,8 @@ namespace BatchProcess
         {
             // Encoding.ASCII writes any non-ASCII character in a message as '?'.
             StreamWriter sw = new StreamWriter(CLogName, true, Encoding.ASCII);
-            // "hh" is the 12-hour clock and the format has no AM/PM marker, so 01:00 and 13:00
-            // both show as 01. The file is opened in append mode and closed on every call.
-            sw.WriteLine(DateTime.Now.ToString(@"dd/MM/yy hh:mm:ss") + " " + message);
+            // "HH" is the 24-hour clock. The file is opened in append mode and closed on every call.
+            sw.WriteLine(DateTime.Now.ToString(@"dd/MM/yy HH:mm:ss") + " " + message);
             sw.Close();
         }
 
@@ -694,6 +695,7 @@ namespace BatchProcess
 
                 GenKey.Close();
             }
+            else { result.SaveLocation = SaveAsLocations.TopLevel; result.ConfigSave = SaveAsConfigs.Active; } // the defaults when there is no key
 
             return result;
         }
@@ -889,8 +891,8 @@ namespace BatchProcess
                     else
                         paperKey.DeleteValue("Printer", false);
                     paperKey.SetValue("Default", setting.Default.ToString());
-                    paperKey.Close();
                 }
+                paperKey.Close();
             }
 
             GenKey.Close();

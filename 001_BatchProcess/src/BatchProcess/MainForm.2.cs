@@ -228,10 +228,10 @@ namespace BatchProcess
 				ext = ".SLDDRW";
 			}
 
-			switch (ext)
+			switch (ext.ToUpper())
 			{
 				case ".SLDPRT":
-				// Any extension not listed, including lower-case ".sldprt", is opened as a part.
+				// Any extension not listed is opened as a part; the match ignores case.
 				default:
 					type = (int)swDocumentTypes_e.swDocPART;
 					break;

@@ -446,7 +446,7 @@ namespace BatchProcess
                                     }
                                 }
                             }
-                            else if(cbProcessSaveDrawingBeforeClose.Checked)
+                            else if(cbProcessSaveModelBeforeClose.Checked)
                             {
                                 SaveFile(false);
                             }

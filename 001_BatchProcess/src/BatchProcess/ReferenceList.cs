@@ -43,7 +43,7 @@ namespace BatchProcess
             //filter draft files
             string filename = System.IO.Path.GetFileName(item);
             // Names starting with "~$" are temporary files and are never listed.
-            if (filename.Substring(0, 2) == "~$")
+            if (filename.StartsWith("~$"))
                 return false;
 
             //Create reference list item object from file path

@@ -27,9 +27,11 @@ namespace BatchProcess
             name = System.IO.Path.GetFileName(path);
             imagePath = previewImage;
 
-            // Preview stays null when the image file does not exist.
+            // Preview stays null when the image file does not exist. It is a copy, so the file is
+            // not kept open and can be deleted.
             if (File.Exists(previewImage))
-                Preview = Image.FromFile(imagePath);
+                using (Image image = Image.FromFile(imagePath))
+                    Preview = new Bitmap(image);
 
             // New items start selected.
             Selected = true;

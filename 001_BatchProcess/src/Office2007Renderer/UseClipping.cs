@@ -22,8 +22,9 @@ namespace Office2007Renderer
             // Intersect new path
             clip.Intersect(path);
 
-            // Set clipping
+            // Set clipping; the graphics keeps its own copy
             _g.Clip = clip;
+            clip.Dispose();
         }
 
         /// <summary>
@@ -41,8 +42,9 @@ namespace Office2007Renderer
             // Intersect new region
             clip.Intersect(region);
 
-            // Set clipping
+            // Set clipping; the graphics keeps its own copy
             _g.Clip = clip;
+            clip.Dispose();
         }
 
         #region IDisposable Members
@@ -50,6 +52,7 @@ namespace Office2007Renderer
         public void Dispose()
         {
             _g.Clip = _old;
+            _old.Dispose();
         }
 
         #endregion
