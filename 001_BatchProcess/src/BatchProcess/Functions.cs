@@ -473,11 +473,11 @@ namespace BatchProcess
 
             // Booleans are stored as "True"/"False" strings and numbers as decimal strings, which
             // is the form the Load routines and RegistryObjectTo* expect.
-            GenKey.SetValue(@"DrawingsZoomToFit", ((bool)genSettings.DrawingsZoomToFit).ToString());
-            GenKey.SetValue(@"ModelsZoomToFit", ((bool)genSettings.ModelsZoomToFit).ToString());
-            GenKey.SetValue(@"LimitModelListFiles", ((bool)genSettings.LimitModelListFiles).ToString());
-            GenKey.SetValue(@"ModelListFilesLimit", ((int)genSettings.ModelListFilesLimit).ToString());
-            GenKey.SetValue(@"AutomaticallyFindDrawings", ((bool)genSettings.AutomaticallyFindDrawings).ToString());
+            GenKey.SetValue(@"DrawingsZoomToFit", genSettings.DrawingsZoomToFit.ToString());
+            GenKey.SetValue(@"ModelsZoomToFit", genSettings.ModelsZoomToFit.ToString());
+            GenKey.SetValue(@"LimitModelListFiles", genSettings.LimitModelListFiles.ToString());
+            GenKey.SetValue(@"ModelListFilesLimit", genSettings.ModelListFilesLimit.ToString());
+            GenKey.SetValue(@"AutomaticallyFindDrawings", genSettings.AutomaticallyFindDrawings.ToString());
 
             // Deleting first removes values left over from a longer earlier list, or all of them
             // when the list is null or empty. The catch covers the case where the subkey doesn't
@@ -712,7 +712,7 @@ namespace BatchProcess
             // Enums are stored by their numeric value, so renumbering CustomRuleActions,
             // SaveAsConfigs or SaveAsLocations would change the meaning of existing registry data.
             GenKey.SetValue("SaveLocation", ((int)saveAsSettings.SaveLocation).ToString());
-            GenKey.SetValue("SaveAs3DPDF", ((bool)saveAsSettings.SaveAs3DPDF).ToString());
+            GenKey.SetValue("SaveAs3DPDF", saveAsSettings.SaveAs3DPDF.ToString());
             GenKey.SetValue("ConfigSave", ((int)saveAsSettings.ConfigSave).ToString());
 
             try { GenKey.DeleteSubKeyTree("BlackWhiteList"); }
@@ -816,10 +816,10 @@ namespace BatchProcess
             catch { }
             if (templateSettings.EditList != null && templateSettings.EditList.Length > 0)
             {
-                RegistryKey bwKey = GenKey.CreateSubKey("EditList");
+                RegistryKey editKey = GenKey.CreateSubKey("EditList");
                 for (int i = 0; i < templateSettings.EditList.Length; i++)
-                    bwKey.SetValue(i.ToString(), templateSettings.EditList[i]);
-                bwKey.Close();
+                    editKey.SetValue(i.ToString(), templateSettings.EditList[i]);
+                editKey.Close();
             }
 
             GenKey.Close();
@@ -912,23 +912,23 @@ namespace BatchProcess
                     // except Overwrite, which defaults to false.
                     foreach (string sk in subKeys)
                     {
-                        RegistryKey paperKey = ruleKey.OpenSubKey(sk);
+                        RegistryKey ruleSubKey = ruleKey.OpenSubKey(sk);
                         
                         CustomPropertyRule item = new CustomPropertyRule(
                             sk,
-                            (string)paperKey.GetValue("Action"),
-                            (string)paperKey.GetValue("FieldName"),
-                            (string)paperKey.GetValue("NewFieldName"),
-                            (string)paperKey.GetValue("Value"),
-                            (string)paperKey.GetValue("PropertyType"),
-                            (string)paperKey.GetValue("ActOnOptions"),
-                            (string)paperKey.GetValue("SetInOptions"),
-                            RegistryObjectToBool(paperKey.GetValue("Overwrite"), false),
-                            (string)paperKey.GetValue("RegexExpression"));
+                            (string)ruleSubKey.GetValue("Action"),
+                            (string)ruleSubKey.GetValue("FieldName"),
+                            (string)ruleSubKey.GetValue("NewFieldName"),
+                            (string)ruleSubKey.GetValue("Value"),
+                            (string)ruleSubKey.GetValue("PropertyType"),
+                            (string)ruleSubKey.GetValue("ActOnOptions"),
+                            (string)ruleSubKey.GetValue("SetInOptions"),
+                            RegistryObjectToBool(ruleSubKey.GetValue("Overwrite"), false),
+                            (string)ruleSubKey.GetValue("RegexExpression"));
 
                         list.Add(item);
 
-                        paperKey.Close();
+                        ruleSubKey.Close();
                     }
                 }
 
@@ -951,19 +951,19 @@ namespace BatchProcess
             foreach (CustomPropertyRule p in list.List)
             {
                 // create the new subkey
-                RegistryKey paperKey = ruleKey.CreateSubKey(p.Name);
+                RegistryKey ruleSubKey = ruleKey.CreateSubKey(p.Name);
                 // SetValue with a null value throws, so each of these fields must be non-null.
-                paperKey.SetValue("Action", p.Action);
-                paperKey.SetValue("FieldName", p.FieldName);
-                paperKey.SetValue("NewFieldName", p.NewFieldName);
-                paperKey.SetValue("Value", p.Value);
-                paperKey.SetValue("PropertyType", p.PropertyType);
-                paperKey.SetValue("ActOnOptions", p.ActOnOptions);
-                paperKey.SetValue("SetInOptions", p.SetInOptions);
-                paperKey.SetValue("Overwrite", p.Overwrite.ToString());
-                paperKey.SetValue("RegexExpression", p.RegexExpression);
+                ruleSubKey.SetValue("Action", p.Action);
+                ruleSubKey.SetValue("FieldName", p.FieldName);
+                ruleSubKey.SetValue("NewFieldName", p.NewFieldName);
+                ruleSubKey.SetValue("Value", p.Value);
+                ruleSubKey.SetValue("PropertyType", p.PropertyType);
+                ruleSubKey.SetValue("ActOnOptions", p.ActOnOptions);
+                ruleSubKey.SetValue("SetInOptions", p.SetInOptions);
+                ruleSubKey.SetValue("Overwrite", p.Overwrite.ToString());
+                ruleSubKey.SetValue("RegexExpression", p.RegexExpression);
 
-                paperKey.Close();
+                ruleSubKey.Close();
             }
 
             ruleKey.Close();
