@@ -53,9 +53,9 @@ namespace BatchProcess
             // substituted as well.
             GetEvaluatedValue(ref cpValue,rule, cpm, config);
 
-            const int swCustomInfoNumber = 0;
-            const int swCustomInfoErrorCode = 0;
-            const int swCustomInfoErrorTextOverrun = 1;
+            const int deleteFailed = 0;
+            const int addFailed = 0;
+            const int setFailed = 1;
 
             switch (mode)
             {
@@ -65,13 +65,13 @@ namespace BatchProcess
                     bool deleted = true;
                     if (CustomPropertyExists(cpm, rule.FieldName))
                     {
-                        if (cpm.Delete(rule.FieldName) == swCustomInfoNumber)
+                        if (cpm.Delete(rule.FieldName) == deleteFailed)
                         {
                             deleted = false;
                             progress.Add(ProgressItem.Type.Fail, "Custom Property", configLabel + "Failed to delete " + rule.FieldName);
                         }
                     }
-                    if (deleted && cpm.Add2(rule.FieldName, propertyType, cpValue) == swCustomInfoErrorCode)
+                    if (deleted && cpm.Add2(rule.FieldName, propertyType, cpValue) == addFailed)
                     {
                         progress.Add(ProgressItem.Type.Fail, "Custom Property", configLabel + "Failed to add " + rule.FieldName + " to " + cpValue);
                     }
@@ -84,14 +84,14 @@ namespace BatchProcess
                         // add leaves the original untouched.
                         if (rule.NewFieldName != "")
                         {
-                            if( cpm.Add2(rule.NewFieldName, cpm.GetType2(rule.FieldName), cpValue) == swCustomInfoErrorCode)
+                            if( cpm.Add2(rule.NewFieldName, cpm.GetType2(rule.FieldName), cpValue) == addFailed)
                             {
                                 progress.Add(ProgressItem.Type.Fail, "Custom Property", configLabel + "Failed to add new field name " + rule.FieldName + " with value: " + cpValue);
                                 break;
                             }
                             else
                             {
-                                if (cpm.Delete(rule.FieldName) == swCustomInfoNumber)
+                                if (cpm.Delete(rule.FieldName) == deleteFailed)
                                 {
                                     progress.Add(ProgressItem.Type.Fail, "Custom Property", configLabel + "Failed to delete " + rule.FieldName + " when updating field name");
                                     break;
@@ -100,7 +100,7 @@ namespace BatchProcess
                         }
                         else
                         {
-                            if (cpm.Set(rule.FieldName, cpValue) == swCustomInfoErrorTextOverrun)
+                            if (cpm.Set(rule.FieldName, cpValue) == setFailed)
                             {
                                 progress.Add(ProgressItem.Type.Fail, "Custom Property", configLabel + "Failed to update " + rule.FieldName + " to " + cpValue);
                                 break;
@@ -112,7 +112,7 @@ namespace BatchProcess
                 case Functions.CustomRuleActions.Delete:
                     if (CustomPropertyExists(cpm, rule.FieldName))
                     {
-                        if (cpm.Delete(rule.FieldName) == swCustomInfoNumber)
+                        if (cpm.Delete(rule.FieldName) == deleteFailed)
                         {
                             progress.Add(ProgressItem.Type.Fail, "Custom Property", configLabel + "Failed to delete " + rule.FieldName);
                         }
@@ -201,13 +201,13 @@ namespace BatchProcess
             const int swCustomInfoYesOrNo = 11;
             switch (propertyType)
             {
-                case 1:
+                case (int)Functions.CustomRulePropertyType.Text:
                     return swCustomInfoText;
-                case 2:
+                case (int)Functions.CustomRulePropertyType.Date:
                     return swCustomInfoDate;
-                case 3:
+                case (int)Functions.CustomRulePropertyType.Number:
                     return swCustomInfoNumber;
-                case 4:
+                case (int)Functions.CustomRulePropertyType.YesNo:
                     return swCustomInfoYesOrNo;
             }
             return 0;
@@ -312,9 +312,7 @@ namespace BatchProcess
                 return;
             }
 
-            string msg = "Are you sure you wish to proceed?";
-
-            if (MessageBox.Show(msg, "Proceed?", MessageBoxButtons.YesNo, MessageBoxIcon.Question) == DialogResult.No)
+            if (MessageBox.Show("Are you sure you wish to proceed?", "Proceed?", MessageBoxButtons.YesNo, MessageBoxIcon.Question) == DialogResult.No)
             {
                 return;
             }
@@ -394,7 +392,6 @@ namespace BatchProcess
                 }
                 else if (FindReferenceItem(dataGridView1.Rows[i]).Selected)
                 {
-                    ReferenceListItem rItem = FindReferenceItem(dataGridView1.Rows[i]);
                     string path = GetFullPath(false, i);
                     // This is the path without its extension. It is shared by a model and its
                     // drawing, so it serves as the drawing key.
@@ -604,19 +601,19 @@ namespace BatchProcess
         }
 
         /// <summary>
-        /// Determines wether sheetName is matched by any of the blackwhiteList items.
+        /// Determines wether name is matched by any of the blackwhiteList items.
         /// </summary>
         /// <returns><c>true</c> if the name matches, otherwise <c>false</c>.</returns>
         /// <param name="name">Name.</param>
-        /// <param name="sheetNames">Sheet names.</param>
-        private bool SheetMatch(string name, string[] sheetNames, bool blacklist)
+        /// <param name="patterns">Black/white list patterns.</param>
+        private bool SheetMatch(string name, string[] patterns, bool blacklist)
         {
             // Patterns: "@start@middle" (2 '@'), "middle@@end@" (3), "@start@middle@@end@" (5).
             // Start and end are matched ignoring case, but middle is case-sensitive. Any other
             // shape is compared as a whole name, ignoring case. Example: "@A@" matches every sheet
             // name that begins with "a" or "A".
             bool match = false;
-            foreach (string sheetName in sheetNames)
+            foreach (string pattern in patterns)
             {
                 if(match) //If matches pattern, no point in checking further
                 {
@@ -626,7 +623,7 @@ namespace BatchProcess
                 //ignore empty or invalid patterns
                 bool patternCheck = true;
                 int atCount = 0;
-                foreach (char c in sheetName)
+                foreach (char c in pattern)
                 {
                     if (c == '@')
                     {
@@ -636,9 +633,9 @@ namespace BatchProcess
                 // An empty pattern has no '@' and is compared as plain text, so it never reaches
                 // the index reads below.
                 if (atCount != 2 && atCount != 3 && atCount != 5
-                    || atCount == 2 && sheetName[0] != '@'
-                    || atCount == 3 && sheetName[sheetName.Length - 1] != '@'
-                    || atCount == 5 && (sheetName[0] != '@' || sheetName[sheetName.Length - 1] != '@'))
+                    || atCount == 2 && pattern[0] != '@'
+                    || atCount == 3 && pattern[pattern.Length - 1] != '@'
+                    || atCount == 5 && (pattern[0] != '@' || pattern[pattern.Length - 1] != '@'))
                 {
                     patternCheck = false;
                 }
@@ -647,13 +644,13 @@ namespace BatchProcess
                 {
                     if (atCount == 2)
                     { //@start@middle
-                        int startEnd = sheetName.IndexOf('@', 1);
-                        string start = sheetName.Substring(1, startEnd - 1);
+                        int startEnd = pattern.IndexOf('@', 1);
+                        string start = pattern.Substring(1, startEnd - 1);
                         if (name.StartsWith(start, StringComparison.OrdinalIgnoreCase))
                         {
-                            if (sheetName.Length > startEnd + 1)
+                            if (pattern.Length > startEnd + 1)
                             {
-                                string middle = sheetName.Substring(startEnd + 1, sheetName.Length - startEnd - 1);
+                                string middle = pattern.Substring(startEnd + 1, pattern.Length - startEnd - 1);
                                 if (name.IndexOf(middle) != -1)
                                 {
                                     match = true;
@@ -667,15 +664,15 @@ namespace BatchProcess
                     }
                     else if (atCount == 3)
                     { //middle@@end@
-                        int endStart = sheetName.IndexOf('@');
+                        int endStart = pattern.IndexOf('@');
                         // Drops the "@@" before end and the closing '@'. Example: "x@@END@" gives
                         // endStart=1 and end="END".
-                        string end = sheetName.Substring(endStart + 2, sheetName.Length - endStart - 3);
+                        string end = pattern.Substring(endStart + 2, pattern.Length - endStart - 3);
                         if (name.EndsWith(end, StringComparison.OrdinalIgnoreCase))
                         {
                             if (endStart > 0)
                             {
-                                string middle = sheetName.Substring(0, endStart);
+                                string middle = pattern.Substring(0, endStart);
                                 if (name.IndexOf(middle) != -1)
                                 {
                                     match = true;
@@ -689,18 +686,18 @@ namespace BatchProcess
                     }
                     else
                     { //@start@middle@@end@
-                        int startEnd = sheetName.IndexOf('@', 1);
-                        string start = sheetName.Substring(1, startEnd - 1);
-                        int endStart = sheetName.IndexOf('@', startEnd + 1);
-                        string end = sheetName.Substring(endStart + 2, sheetName.Length - endStart - 3);
+                        int startEnd = pattern.IndexOf('@', 1);
+                        string start = pattern.Substring(1, startEnd - 1);
+                        int endStart = pattern.IndexOf('@', startEnd + 1);
+                        string end = pattern.Substring(endStart + 2, pattern.Length - endStart - 3);
                         if (name.StartsWith(start, StringComparison.OrdinalIgnoreCase) && name.EndsWith(end, StringComparison.OrdinalIgnoreCase))
                         {
                             // The 5 counts the five '@' characters, so what is left is the middle
                             // length. Example: "@A@B@@C@" gives 8-1-1-5=1, so middle="B".
-                            int middleLength = sheetName.Length - start.Length - end.Length - 5;
+                            int middleLength = pattern.Length - start.Length - end.Length - 5;
                             if (middleLength > 0)
                             {
-                                string middle = sheetName.Substring(startEnd + 1, middleLength);
+                                string middle = pattern.Substring(startEnd + 1, middleLength);
                                 if (name.IndexOf(middle) != -1)
                                 {
                                     match = true;
@@ -713,7 +710,7 @@ namespace BatchProcess
                         }
                     }
                 }
-                else if (String.Compare(name, sheetName, true) == 0)
+                else if (String.Compare(name, pattern, true) == 0)
                 { //no pattern found. Do a regular string comparison.
                     match = true;
                 }
