@@ -88,8 +88,7 @@ namespace BatchProcess
 				CustomPropertyRule customrule = customPropertyRules.GetRule(rule);
 				if (customrule != null)
 				{
-					string[] options = customrule.ActOnOptions.Split(',');
-					foreach (string option in options)
+					foreach (string option in customrule.ActOnOptions.Split(','))
 					{
 						// Rule options match the type case-insensitively. The method returns true
 						// as soon as any selected rule acts on it.
@@ -466,7 +465,7 @@ namespace BatchProcess
 		/// <param name="format">Format to save drawing to</param>
 		private void SaveDrawingAs(DrawingSaveFormat format)
 		{
-			DrawingDoc swDraw = (DrawingDoc)swModel; // DrawingDoc cast
+			DrawingDoc swDraw = (DrawingDoc)swModel;
 			bool prevDXF = false;
 			bool prevDetail = false;
 			string name = System.IO.Path.GetFileNameWithoutExtension(swModelPathName);
@@ -582,11 +581,10 @@ namespace BatchProcess
 		{
 			progress.SetDescription("Saving as " + format.ToString());
 			string dir = Path.GetDirectoryName(path);
-			string pathname = Path.GetFileName(path);
 			// Characters that are illegal in file names are removed from the file name part only,
 			// since sheet and configuration names can contain them. For example, "A - Sht:1?.pdf"
 			// becomes "A - Sht1.pdf".
-			string file = Regex.Replace(pathname,@"[\\\/:\*\?""<>|]+","");
+			string file = Regex.Replace(Path.GetFileName(path),@"[\\\/:\*\?""<>|]+","");
 			// The output folder for each format is created when needed, before SaveAs is called.
 			if (!Directory.Exists(dir))
 			{
@@ -608,8 +606,7 @@ namespace BatchProcess
 		{
 			progress.SetDescription("Saving as " + format.ToString());
 			string dir = Path.GetDirectoryName(path);
-			string pathname = Path.GetFileName(path);
-			string file = Regex.Replace(pathname, @"[\\\/:\*\?""<>|]+", "");
+			string file = Regex.Replace(Path.GetFileName(path), @"[\\\/:\*\?""<>|]+", "");
 			if (!Directory.Exists(dir))
 			{
 				Directory.CreateDirectory(dir);
@@ -630,8 +627,7 @@ namespace BatchProcess
 		{
 			progress.SetDescription("Saving as " + format.ToString());
 			string dir = Path.GetDirectoryName(path);
-			string pathname = Path.GetFileName(path);
-			string file = Regex.Replace(pathname, @"[\\\/:\*\?""<>|]+", "");
+			string file = Regex.Replace(Path.GetFileName(path), @"[\\\/:\*\?""<>|]+", "");
 			if (!Directory.Exists(dir))
 			{
 				Directory.CreateDirectory(dir);
@@ -656,8 +652,7 @@ namespace BatchProcess
 		{
 			progress.SetDescription("Saving as " + format.ToString());
 			string dir = Path.GetDirectoryName(path);
-			string pathname = Path.GetFileName(path);
-			string file = Regex.Replace(pathname, @"[\\\/:\*\?""<>|]+", "");
+			string file = Regex.Replace(Path.GetFileName(path), @"[\\\/:\*\?""<>|]+", "");
 			if (!Directory.Exists(dir))
 			{
 				Directory.CreateDirectory(dir);
@@ -706,7 +701,7 @@ namespace BatchProcess
 		private void UpdateDrawingTemplate()
 		{
 			progress.SetTask("Updating Drawing Templates");
-			DrawingDoc swDraw = (DrawingDoc)swModel; // DrawingDoc cast
+			DrawingDoc swDraw = (DrawingDoc)swModel;
 			string[] sheets = (string[])swDraw.GetSheetNames();
 			int start;
 			int end;
@@ -847,8 +842,8 @@ namespace BatchProcess
 					fieldtype = GetNewFieldType((int)Enum.Parse(typeof(Functions.CustomRulePropertyType), rule.PropertyType));
 				}
 				
-				Functions.CustomRuleActions action2 = (Functions.CustomRuleActions)Enum.Parse(typeof(Functions.CustomRuleActions), rule.Action);
-				switch (action2)
+				Functions.CustomRuleActions ruleAction = (Functions.CustomRuleActions)Enum.Parse(typeof(Functions.CustomRuleActions), rule.Action);
+				switch (ruleAction)
 				{
 						case Functions.CustomRuleActions.Add:
 							{

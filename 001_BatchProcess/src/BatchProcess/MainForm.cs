@@ -418,8 +418,7 @@ namespace BatchProcess
                     return null;
                 }
                 System.IO.TextReader tr = new System.IO.StreamReader(path, System.Text.Encoding.UTF8);
-                string filedata = tr.ReadToEnd();
-                string[] lines = filedata.Split(new string[] { Environment.NewLine }, StringSplitOptions.RemoveEmptyEntries);
+                string[] lines = tr.ReadToEnd().Split(new string[] { Environment.NewLine }, StringSplitOptions.RemoveEmptyEntries);
                 tr.Close();
                 return lines;
             }
