@@ -4,22 +4,20 @@ namespace UninstallApp
     {
         static void Main(string[] args)
         {
-            string[] InputArgs = System.Environment.GetCommandLineArgs();
-
             // GetCommandLineArgs includes the executable path as the first entry; it has no "=" so
             // never matches.
-            foreach (string s in InputArgs)
+            foreach (string s in System.Environment.GetCommandLineArgs())
             {
                 string[] words = s.Split('=');
                 // Split keeps every "=", so a value containing "=" is cut at its first one.
                 if (words[0].ToLower() == "/u" && words.Length > 1)
                 {
                     string cmd = words[1].Replace("\"", "");
-                    string myDocuments = System.Environment.GetFolderPath(System.Environment.SpecialFolder.System);
+                    string systemFolder = System.Environment.GetFolderPath(System.Environment.SpecialFolder.System);
 
 
                     System.Diagnostics.Process p = new System.Diagnostics.Process();
-                    p.StartInfo.FileName = myDocuments + "\\msiexec.exe";
+                    p.StartInfo.FileName = systemFolder + "\\msiexec.exe";
                     p.StartInfo.Arguments = " /x \"" + cmd + "\"";
                     // A process is started for each matching argument, without waiting for any to
                     // exit.
